@@ -13,7 +13,7 @@ public class Mesafe : MonoBehaviour
     public float Mesafesayisi;
 
     public GameObject NewScore;
-    HUDScript hs;
+    ALtinHud hs;
     public Text MaxMesafeTEXT;
 
     public float MaxMesafe;
