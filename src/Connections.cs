@@ -4,6 +4,8 @@ using UnityEngine.UI;
 public class Connections : MonoBehaviour { 
 public GameObject Menu; 
 public GameObject Uyarı;
+public string Adres = "www.google.com.tr";
+public int Port = 80;
 
 
 void Start()
@@ -23,7 +25,7 @@ void Start()
 
             // The constructor connects at once; any failure, including name lookup, falls to the
             // catch branch.
-            TcpClient client = new System.Net.Sockets.TcpClient("www.google.com.tr", 80);
+            TcpClient client = new System.Net.Sockets.TcpClient(Adres, Port);
             // Bağlantıyı kapatalım.
             client.Close();
             Menu.active = true;

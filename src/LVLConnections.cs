@@ -5,6 +5,8 @@ public class LVLConnections : MonoBehaviour
 {
     public GameObject Menu;
     public GameObject Uyarı;
+    public string Adres = "www.google.com.tr";
+    public int Port = 80;
 
     void Start()
     {
@@ -24,7 +26,7 @@ public class LVLConnections : MonoBehaviour
         {
             // The constructor connects synchronously each frame; any resolve or connect failure
             // throws into the catch.
-            using (var client = new TcpClient("www.google.com.tr",80))
+            using (var client = new TcpClient(Adres, Port))
             {
                 client.Close();
                 Debug.Log("İnternet Var");
