@@ -26,10 +26,10 @@ public static class Scenes
     public static Mesafe Runner()
     {
         Load();
-        var player = Pickup("Player", "Player");
+        var player = Body("Player", "Player");
         var mesafe = player.AddComponent<Mesafe>();
         mesafe.other = new GameObject("StartPoint").transform;
-        mesafe.Hodor = new GameObject("Hodor");
+        mesafe.Hodor = Body("Hodor", "Untagged");
         mesafe.Hodor.SetActive(false);
         mesafe.Hodor.AddComponent<Rigidbody2D>();
         mesafe.Hodor.AddComponent<HodorMove>().Speed = -20f;
@@ -44,9 +44,9 @@ public static class Scenes
         cevherSpawn.spawnMin = 2f;
         cevherSpawn.spawnMax = 4f;
         new GameObject("Destroyer").AddComponent<Destroyer>();
-        Pickup("Gold", "Gold").AddComponent<AltinSound>();
-        Pickup("MagnetPickup", "Magnet");
-        Pickup("NosPickup", "Nos");
+        Body("Gold", "Gold").AddComponent<AltinSound>();
+        Body("MagnetPickup", "Magnet");
+        Body("NosPickup", "Nos");
         var mainEventLog = new GameObject("MainEventLog") { tag = "MainEventLog" }.AddComponent<MainEventsLog>();
         mainEventLog.altinHud = Fill(new GameObject("ALtinHud").AddComponent<ALtinHud>());
         mainEventLog.GetComponent<AudioSource>().clip = new AudioClip { name = "altin" };
@@ -137,7 +137,7 @@ public static class Scenes
         return prefab;
     }
 
-    static GameObject Pickup(string name, string tag)
+    static GameObject Body(string name, string tag)
     {
         var g = new GameObject(name) { tag = tag };
         g.AddComponent<Collider2D>();
