@@ -186,7 +186,7 @@ namespace UnityEngine
             foreach (var b in target.components.OfType<MonoBehaviour>().ToList()) Send(b, "OnTriggerEnter2D", other.GetComponent<Collider2D>());
         }
 
-        public static void Broadcast(string message)
+        internal static void Broadcast(string message)
         {
             foreach (var b in Behaviours()) Send(b, message);
         }
