@@ -39,8 +39,7 @@ namespace UnityEngine
 
         public static void Destroy(Object obj, float t = 0f) => Engine.destroys.Add(((GameObject)obj, Time.time + t));
 
-        public static T FindObjectOfType<T>() where T : Object =>
-            Engine.objects.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<T>()).FirstOrDefault();
+        public static T FindObjectOfType<T>() where T : Object => Engine.Active<T>().FirstOrDefault();
     }
 
     public class GameObject : Object
@@ -160,7 +159,7 @@ namespace UnityEngine
             foreach (var b in Behaviours())
                 if (!b.started && b.gameObject.activeSelf && b) { b.started = true; Send(b, "Start"); }
             Run("FixedUpdate");
-            foreach (var body in objects.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<Rigidbody2D>()))
+            foreach (var body in Active<Rigidbody2D>())
             {
                 var p = body.transform.position;
                 body.transform.position = new Vector3(p.x + body.velocity.x * deltaTime, p.y + body.velocity.y * deltaTime, p.z);
@@ -191,8 +190,10 @@ namespace UnityEngine
             foreach (var b in Behaviours()) Send(b, message);
         }
 
-        static List<MonoBehaviour> Behaviours() =>
-            objects.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+        // The components of type T on the scene's active objects.
+        internal static IEnumerable<T> Active<T>() => objects.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<T>());
+
+        static List<MonoBehaviour> Behaviours() => Active<MonoBehaviour>().ToList();
 
         static void Run(string message)
         {
