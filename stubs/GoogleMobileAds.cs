@@ -56,7 +56,6 @@ namespace GoogleMobileAds.Api
 
         public void Show()
         {
-            if (!loaded) return;
             loaded = false;
             Debug.Log("Interstitial shown: " + adUnitId);
         }
