@@ -40,7 +40,7 @@ shop.Buy(10);
 shop.SpeedButton(10);
 shop.Buy(gold);
 shop.Back();
-WriteLine($"Buy(10), SpeedButton(10), Buy({gold}): markers lit {Scenes.On(shop)}; forcejump {PlayerPrefs.GetFloat("forcejump")}, SpeedPlayer {PlayerPrefs.GetFloat("SpeedPlayer")}");
+WriteLine($"Buy(10), SpeedButton(10), Buy({gold}): markers lit {Scenes.On(shop)}; forcejump {PlayerPrefs.GetFloat("forcejump")}, SpeedPlayer {PlayerPrefs.GetFloat("SpeedPlayer")}; gold left {shop.ToplamAltin.text}");
 WriteLine($"sounds: {string.Join(", ", shop.GetComponent<AudioSource>().played.Select(c => c.name))}");
 WriteLine(Debug.logs.Last());
 

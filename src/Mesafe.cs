@@ -108,8 +108,11 @@ public class Mesafe : MonoBehaviour
         {
             PlayerPrefs.SetInt("Mesafe", (int)Mesafesayisi);
 
-            NewScoreText.active = true;
-            Destroy(NewScoreText, 8.0f);
+            if (NewScoreText)
+            {
+                NewScoreText.active = true;
+                Destroy(NewScoreText, 8.0f);
+            }
 
 
         }

@@ -15,8 +15,7 @@ public class TplmAltin : MonoBehaviour
 
  
     /// <summary>
-    /// Start overwrites these with saved values. A missing key makes GetFloat return 0, not these
-    /// defaults.
+    /// Start overwrites these with saved values; a missing key keeps these defaults.
     /// </summary>
     private static float JumpForce = 60f;
     private static float PlayerSpeed = 7000f;
@@ -76,8 +75,8 @@ public class TplmAltin : MonoBehaviour
     void Start()
     {
 
-        JumpForce = PlayerPrefs.GetFloat("forcejump");
-        PlayerSpeed = PlayerPrefs.GetFloat("SpeedPlayer");
+        JumpForce = PlayerPrefs.GetFloat("forcejump", JumpForce);
+        PlayerSpeed = PlayerPrefs.GetFloat("SpeedPlayer", PlayerSpeed);
         score = PlayerPrefs.GetInt("Altın");
         // The source property looks the AudioSource up on each access, so it must be added before
         // any purchase sound plays.
@@ -110,6 +109,8 @@ public class TplmAltin : MonoBehaviour
         if (score >= para)
         {
             score -= para;
+            PlayerPrefs.SetInt("Altın", score);
+            ToplamAltin.text = string.Empty + score;
             JumpForce += 20f;
             PlayerPrefs.SetFloat("forcejump", JumpForce);
 
@@ -176,6 +177,8 @@ public class TplmAltin : MonoBehaviour
         if (score >= Ucret)
         {
             score -= Ucret;
+            PlayerPrefs.SetInt("Altın", score);
+            ToplamAltin.text = string.Empty + score;
             PlayerSpeed += 1000f;
             source.PlayOneShot(sound);
             PlayerPrefs.SetFloat("SpeedPlayer", PlayerSpeed);

@@ -61,6 +61,7 @@ namespace UnityEngine
 
         public void SetActive(bool value)
         {
+            if (destroyed) throw new InvalidOperationException(name + " has been destroyed but is still being accessed.");
             if (activeSelf == value) return;
             activeSelf = value;
             if (value) Engine.Wake(this);
@@ -290,7 +291,7 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, object> prefs = new();
         public static int GetInt(string key) => prefs.GetValueOrDefault(key) is int i ? i : 0;
-        public static float GetFloat(string key) => prefs.GetValueOrDefault(key) is float f ? f : 0f;
+        public static float GetFloat(string key, float defaultValue = 0f) => prefs.GetValueOrDefault(key) is float f ? f : defaultValue;
         public static void SetInt(string key, int value) => prefs[key] = value;
         public static void SetFloat(string key, float value) => prefs[key] = value;
         public static void DeleteAll() => prefs.Clear();

@@ -34,6 +34,7 @@ public class Jobs
         Assert.True(mesafe.Magnet.activeSelf);
         Steps(151);
         Assert.False(mesafe.Magnet.activeSelf);
+        Assert.DoesNotContain(Debug.logs, l => l.Contains("destroyed"));
         Engine.Trigger(mesafe.gameObject, GameObject.Find("NosPickup"));
         Assert.Single(mesafe.Nitro.played);
     }
@@ -96,8 +97,10 @@ public class Jobs
         shop.SpeedButton(10);
         shop.Buy(10);
         Assert.Equal("Jump1, Speed1", Scenes.On(shop));
-        Assert.Equal(20f, PlayerPrefs.GetFloat("forcejump"));
-        Assert.Equal(1000f, PlayerPrefs.GetFloat("SpeedPlayer"));
+        Assert.Equal("5", shop.ToplamAltin.text);
+        Assert.Equal(5, PlayerPrefs.GetInt("Altın"));
+        Assert.Equal(80f, PlayerPrefs.GetFloat("forcejump"));
+        Assert.Equal(8000f, PlayerPrefs.GetFloat("SpeedPlayer"));
         Assert.Equal(new[] { "sound", "sound", "yetersiz" }, shop.GetComponent<AudioSource>().played.Select(c => c.name));
         shop.Back();
         Assert.Contains("Scene asked for: AnaMenu", Debug.logs);
