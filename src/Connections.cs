@@ -25,7 +25,7 @@ void Start()
 
             // The constructor connects at once; any failure, including name lookup, falls to the
             // catch branch.
-            TcpClient client = new System.Net.Sockets.TcpClient(Adres, Port);
+            TcpClient client = new TcpClient(Adres, Port);
             // Bağlantıyı kapatalım.
             client.Close();
             Menu.active = true;

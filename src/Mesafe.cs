@@ -99,7 +99,7 @@ public class Mesafe : MonoBehaviour
             // Straight-line distance rounded to a whole number, e.g. 312.6 becomes 313.
             Mesafesayisi = System.Convert.ToInt32(Vector3.Distance(other.position, transform.position));
 
-            Mesafenin.text = System.Convert.ToInt32(Mesafesayisi) + "M";
+            Mesafenin.text = Mesafesayisi + "M";
 
         }
         // MaxMesafe is not updated here, so this saves every frame the run beats the best loaded
@@ -176,7 +176,7 @@ public class Mesafe : MonoBehaviour
 
         // Re-read so a best saved during this run is shown.
         MaxMesafe = PlayerPrefs.GetInt("Mesafe");
-        MaxMesafeTEXT.text = "" + System.Convert.ToInt32(Mathf.Clamp(MaxCurrent, 0, MaxMesafe)) + " M";
+        MaxMesafeTEXT.text = "" + Mathf.Clamp(MaxCurrent, 0, MaxMesafe) + " M";
         ScoreCounter.Play();
 
         if (MaxCurrent >= MaxMesafe)

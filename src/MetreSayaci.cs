@@ -16,13 +16,13 @@ public class MetreSayaci : MonoBehaviour
     void OnDisable()
     {
         // Saved as an int under "Score" whenever disabled, dropping fractions.
-        PlayerPrefs.SetInt("Score", (int)(playerscore));
+        PlayerPrefs.SetInt("Score", (int)playerscore);
     }
     // Update is called once per frame
     void Update()
     {
         // 50 units per second regardless of frame rate; 3000 is reached after 60 s.
-        playerscore += (1f * Time.deltaTime) * 50f;
+        playerscore += Time.deltaTime * 50f;
         scoretext = GameObject.Find("metre_text").GetComponent<GUIText>();
         scoretext.text = (int)playerscore + " M";
         if (playerscore >= 3000)
