@@ -5,9 +5,9 @@ using Xunit;
 
 // The stand-ins' state is static: the tests of this one class run one at a time, each from an
 // empty scene and cleared PlayerPrefs.
-public class Jobs
+public class SceneTests
 {
-    public Jobs()
+    public SceneTests()
     {
         Engine.NewScene();
         PlayerPrefs.DeleteAll();
