@@ -15,10 +15,10 @@ public class BGSpawnScript : MonoBehaviour
     void BGSpawn()
     {
         //  arka plan spawnla
-        GameObject a = Instantiate(obj[Random.Range(0, obj.Length)], new Vector3(transform.position.x, 32, 30), Quaternion.identity);
+        GameObject arkaPlan = Instantiate(obj[Random.Range(0, obj.Length)], new Vector3(transform.position.x, 32, 30), Quaternion.identity);
         // Integer Random.Range excludes the upper bound, so sortingOrder is -3 or -2, behind layer
         // 0.
-        a.GetComponent<Renderer>().sortingOrder = Random.Range(-3, -1); //Arka planın lokasyonu
+        arkaPlan.GetComponent<Renderer>().sortingOrder = Random.Range(-3, -1); //Arka planın lokasyonu
         // Re-schedules itself each time, so spawning repeats with no end condition.
         Invoke("BGSpawn", Random.Range(spawnMin, spawnMax));
     }
