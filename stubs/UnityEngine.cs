@@ -286,7 +286,7 @@ namespace UnityEngine
         }
     }
 
-    // In memory; a missing key, or one saved as the other type, reads 0.
+    // In memory; a missing key, or one saved as the other type, reads the default (0 unless given).
     public static class PlayerPrefs
     {
         static readonly Dictionary<string, object> prefs = new();
